@@ -45,7 +45,8 @@ public class ShareUtil
         AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", imageObj);
         intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
         intentObject.Call<AndroidJavaObject>("setType", "image/png");
-        intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), shareText);
+        // The link follows the text in EXTRA_TEXT, the text that share targets read.
+        intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.IsNullOrEmpty(url) ? shareText : shareText + " " + url);
         // The subject becomes the title of the share menu. It is not sent as EXTRA_SUBJECT.
         AndroidJavaObject chooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", intentObject, subject);
         currentActivity.Call("startActivity", chooser);

@@ -20,8 +20,8 @@ public class ShareUtil
     public static void ShareNative(string shareText, string imagePath, string url, string subject = "", bool overrideFile = false)
     {
         // Called on every share, before the gallery insert and before any intent is built.
-        AndroidJavaClass razerMdmClass = new AndroidJavaClass("utils.hawk.com.strictmodelutils.StrictModeUtils");
-        razerMdmClass.CallStatic("Build");
+        AndroidJavaClass strictModeUtilsClass = new AndroidJavaClass("utils.hawk.com.strictmodelutils.StrictModeUtils");
+        strictModeUtilsClass.CallStatic("Build");
 
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
